@@ -24,9 +24,9 @@ public class LevelSelection : MonoBehaviour
 
     void Start()
     {
-        // All buttons are locked first, then the first UnlockLevel of them are enabled. For
-        // example, UnlockLevel 3 enables levels[0] to levels[2], and a missing key reads as 0 and
-        // leaves every button locked.
+        // All buttons are locked first, then levels[0] to levels[UnlockLevel] are enabled, as far
+        // as there are buttons. For example, UnlockLevel 3 (level 3 finished) enables levels[0] to
+        // levels[3], and a missing key reads as 0 and leaves level 1 open.
         if (levels.Length > 0)
         {
             for (int i = 0; i < levels.Length; i++)
@@ -34,7 +34,7 @@ public class LevelSelection : MonoBehaviour
                 levels[i].gameObject.GetComponent<Button>().interactable = false;
             }
             
-            for (int i = 0; i < PlayerPrefs.GetInt("UnlockLevel"); i++)
+            for (int i = 0; i <= PlayerPrefs.GetInt("UnlockLevel") && i < levels.Length; i++)
             {
                 levels[i].gameObject.GetComponent<Button>().interactable = true;
             }

@@ -1,0 +1,28 @@
+// Stand-in for the engine's UI types (UnityEngine.UI): they hold their state and draw nothing.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.UI
+{
+    public class Image : Behaviour
+    {
+        public float fillAmount = 1;
+    }
+
+    public class Text : Behaviour
+    {
+        public string text;
+    }
+
+    public class Button : Behaviour
+    {
+        public bool interactable = true;
+        /// <summary>Filled by the scene; run on a click while the button is interactable.</summary>
+        public readonly List<Action> onClick = new List<Action>();
+
+        public void Click()
+        {
+            if (interactable) onClick.ForEach(action => action());
+        }
+    }
+}
