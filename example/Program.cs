@@ -35,7 +35,9 @@ public static class Program
                 break;
             case "click" when named.Length == 1:
                 var button = named[0].GetComponent<Button>();
+                var tk2d = named[0].GetComponent<tk2dButton>();
                 if (button) Engine.Frame(button.Click);
+                else if (tk2d) Engine.Frame(tk2d.Click);
                 else
                 {
                     Engine.Press(named[0]);

@@ -17,7 +17,7 @@ public class tk2dButton : MonoBehaviour
     public GameObject targetObject;
     public string messageName;
 
-    void OnMouseUpAsButton()
+    public void Click()
     {
         if (enabled) targetObject.SendMessage(messageName);
     }

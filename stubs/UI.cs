@@ -6,7 +6,14 @@ namespace UnityEngine.UI
 {
     public class Image : Behaviour
     {
-        public float fillAmount = 1;
+        float fill = 1;
+
+        /// <summary>Kept between 0 and 1, as the engine does.</summary>
+        public float fillAmount
+        {
+            get => fill;
+            set => fill = Math.Clamp(value, 0, 1);
+        }
     }
 
     public class Text : Behaviour
