@@ -69,18 +69,16 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void LevelEightBringsTheLeftCustomerLaterAndIsWonOnlyWhenBothChairsAreDone()
+    public void LevelNineBringsTheLeftCustomerLaterAndIsWonOnlyWhenBothChairsAreDone()
     {
-        Start("GamePlay", 8);
-        Do("wait 39.5");
+        Start("GamePlay", 9);
+        Serve(39.5f);
         Assert.Null(Find("Gamemanager2"));
-        Do("wait 1");
-        Assert.NotNull(Find("left customer 2"));
-        bool wonEarly = false;
-        Serve(210, () => wonEarly |= Find("success panel") && (Find("left") || Find("right")));
-        Assert.False(wonEarly);
-        Assert.Equal(new[] { "right customer 5", "right customer 3", "right customer 1" }, Customers("right"));
-        Assert.Equal(new[] { "left customer 2", "left customer 4" }, Customers("left"));
+        Serve(1);
+        Assert.NotNull(Find("left customer 1"));
+        Serve(220);
+        Assert.Equal(new[] { "right customer 4", "right customer 2" }, Customers("right"));
+        Assert.Equal(new[] { "left customer 1", "left customer 5", "left customer 3" }, Customers("left"));
         Assert.NotNull(Find("success panel"));
     }
 

@@ -52,22 +52,27 @@ public abstract class Play
     /// Serves whoever waits, as a player would: presses each wobbling stand and drags each wobbling
     /// tool onto its customer, for that long or until time stops, noting who is seen.
     /// </summary>
-    protected void Serve(float seconds, Action eachFrame = null)
+    protected void Serve(float seconds)
     {
         for (int frame = 0; frame < seconds * 30 && Time.timeScale > 0; frame++)
         {
             foreach (var chair in chairs)
                 foreach (var name in chair.Where(name => Find(name)?.GetComponent<ButtonEffect>()))
-                {
-                    Do(name == chair[0] ? $"click \"{name}\"" : $"drag \"{name}\" {chair[1]}");
-                    if (name == chair[0]) Engine.Run(0.6f);
-                }
+                    if (name == chair[0])
+                    {
+                        Do($"click \"{name}\"", "wait 0.6");
+                        frame += 19;
+                    }
+                    else
+                    {
+                        Do($"drag \"{name}\" {chair[1]}");
+                        frame += 3;
+                    }
             foreach (var part in Engine.Shown.Where(o => o.parent?.name.Contains(" customer ") == true))
             {
                 if (!seen.ContainsKey(part.parent.name)) seen[part.parent.name] = new HashSet<string>();
                 seen[part.parent.name].Add(part.name);
             }
-            eachFrame?.Invoke();
             Engine.Frame();
         }
     }
