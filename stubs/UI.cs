@@ -16,10 +16,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Text : Behaviour
-    {
-        public string text;
-    }
+    public class Text : Behaviour { }
 
     public class Button : Behaviour
     {
