@@ -361,14 +361,14 @@ namespace UnityEngine
             routine.due = routine.body.Current is WaitForSeconds wait ? time + wait.seconds : 0;
         }
 
+        /// <summary>Start for each enabled behaviour on a shown object that has not had it, also those that a Start shows.</summary>
         static void Starts()
         {
-            for (var fresh = Live(b => b.enabled && !b.started).ToList(); fresh.Count > 0; fresh = Live(b => b.enabled && !b.started).ToList())
-                foreach (var behaviour in fresh.Where(b => b && b.enabled && !b.started && b.gameObject.activeInHierarchy))
-                {
-                    behaviour.started = true;
-                    Call(behaviour, "Start");
-                }
+            while (Live(b => b.enabled && !b.started).FirstOrDefault() is Behaviour behaviour)
+            {
+                behaviour.started = true;
+                Call(behaviour, "Start");
+            }
         }
 
         static void Routines()
