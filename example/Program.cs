@@ -74,10 +74,14 @@ public static class Program
             var button = shown.GetComponent<Button>();
             var music = shown.GetComponent<AudioSource>();
             var camera = shown.GetComponent<tk2dCamera>();
+            var effect = shown.GetComponent<ParticleSystem>();
+            float angle = shown.transform.eulerAngles.z;
             if (image) line += $" fill {image.fillAmount:0.##}";
             if (button) line += button.interactable ? " open" : " locked";
             if (music) line += " volume " + music.volume;
             if (camera) line += " zoom " + camera.ZoomFactor;
+            if (angle != 0) line += $" turned {angle:0.##}";
+            if (effect && effect.isPlaying) line += " playing";
             Console.WriteLine(line);
         }
     }
