@@ -132,6 +132,7 @@ public static class Scenes
         }
         Make(rect, x: sign * 2.25f, y: -1.5f).AddComponent<Renderer>().size = new Vector2(3, 2.5f);
         var stand = Make(side.name + " stand", x: sign * 2.25f, y: -3);
+        stand.AddComponent<BoxCollider2D>();
         var button = stand.AddComponent<tk2dButton>();
         button.enabled = false;
         button.targetObject = manager.gameObject;

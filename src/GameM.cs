@@ -169,17 +169,18 @@ public class GameM : MonoBehaviour
     private void LateUpdate()
     {
         // Success is declared once both customer sides are inactive. This check runs every frame
-        // while it holds, so the Invoke can be scheduled many times before the first one fires two
-        // seconds later.
-        if (!left.activeSelf && !right.activeSelf)
+        // while it holds, so it schedules the Invoke only while none is pending and the success
+        // panel is not shown yet.
+        if (!left.activeSelf && !right.activeSelf && !IsInvoking("levelSuccess") && !levelSuccessPanel.activeSelf)
         {
             Invoke("levelSuccess", 2f);
         }
     }
     void levelSuccess()
     {
-        // Records the level just finished as the unlock value.
-        PlayerPrefs.SetInt("UnlockLevel", PlayerPrefs.GetInt("level"));
+        // Records the highest level finished as the unlock value, so replaying an earlier level
+        // keeps it.
+        PlayerPrefs.SetInt("UnlockLevel", Mathf.Max(PlayerPrefs.GetInt("UnlockLevel"), PlayerPrefs.GetInt("level")));
         AdManager.instence.ShowInterstitial();
         // Zero timeScale freezes the deltaTime countdown and any scaled-time waits until the next
         // scene resets it.

@@ -226,7 +226,9 @@ public class GameManager : MonoBehaviour {
 
 
 		yield return new WaitForSeconds (1.2f);
-		// The stand becomes clickable only after the 1.2 s slide to x = 2.25 has finished.
+		// The stand becomes clickable only after the 1.2 s slide to x = 2.25 has finished. Its
+		// collider was removed while the previous customer was served, so it comes back here.
+		if (!stand.GetComponent <BoxCollider2D> ()) stand.AddComponent <BoxCollider2D> ();
 		stand.GetComponent <tk2dButton> ().enabled = true ;
 		stand.AddComponent <ButtonEffect> ();
 	}

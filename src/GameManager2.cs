@@ -279,6 +279,7 @@ public class GameManager2 : MonoBehaviour
 			iTween.EaseType.linear
 		}));
 		yield return new WaitForSeconds(1.2f);
+		if (!this.stand.GetComponent<BoxCollider2D>()) this.stand.AddComponent<BoxCollider2D>();
 		this.stand.GetComponent<tk2dButton>().enabled = true;
 		this.stand.AddComponent<ButtonEffect>();
 	}

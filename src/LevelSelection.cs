@@ -159,7 +159,7 @@ public class LevelSelection : MonoBehaviour
         // sound holds 0 or 1, so the volume is either muted or full. It is re-read every frame so
         // a toggle applies at once.
         sound.GetComponent<AudioSource>().volume = PlayerPrefs.GetInt("sound");
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Escape goes back to MainMenu through the same loading panel and coroutine.
             AdManager.instence.ShowUnityAd();

@@ -11,7 +11,7 @@ public class tk2dCamera : MonoBehaviour
     public float ZoomFactor = 1;
 }
 
-/// <summary>A click on its object while the button is enabled sends messageName to targetObject.</summary>
+/// <summary>A click on its object while the button is enabled and has a collider to be hit sends messageName to targetObject.</summary>
 public class tk2dButton : MonoBehaviour
 {
     public GameObject targetObject;
@@ -19,6 +19,6 @@ public class tk2dButton : MonoBehaviour
 
     public void Click()
     {
-        if (enabled) targetObject.SendMessage(messageName);
+        if (enabled && gameObject.GetComponent<BoxCollider2D>()) targetObject.SendMessage(messageName);
     }
 }

@@ -105,6 +105,8 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) =>
             Engine.routines.Add(new Engine.Routine { owner = this, invoke = methodName, due = Engine.time + time, frame = Engine.frame });
+
+        public bool IsInvoking(string methodName) => Engine.routines.Any(r => r.owner == this && r.invoke == methodName);
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -231,8 +233,15 @@ namespace UnityEngine
     public static class Input
     {
         public static Vector3 mousePosition;
-        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
         public static bool GetKey(KeyCode key) => held.Contains(key);
+        /// <summary>Only in the frame that the key goes down.</summary>
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+    }
+
+    public static class Mathf
+    {
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 
     public static class Cursor
@@ -443,10 +452,16 @@ namespace UnityEngine
             pressed = null;
         }
 
-        /// <summary>Holds the key for one frame.</summary>
-        public static void Key(KeyCode key)
+        /// <summary>Holds the key for that many frames; it goes down in the first.</summary>
+        public static void Key(KeyCode key, int frames = 1)
         {
-            Frame(() => Input.held.Add(key));
+            Frame(() =>
+            {
+                Input.held.Add(key);
+                Input.down.Add(key);
+            });
+            Input.down.Clear();
+            for (int i = 1; i < frames; i++) Frame();
             Input.held.Clear();
         }
     }

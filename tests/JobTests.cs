@@ -45,8 +45,10 @@ public class JobTests : Play
         Assert.All(Enumerable.Range(2, 9), level => Assert.False(Open("level " + level)));
         Do("click \"level 2\"", "wait 1.5");
         Assert.Equal("Level Selection", Engine.scene);
-        Do("key Escape", "wait 1.5");
+        Engine.Key(KeyCode.Escape, 3);
+        Do("wait 1.5");
         Assert.Equal("MainMenu", Engine.scene);
+        Assert.Single(output.ToString().Split('\n'), line => line.StartsWith("ad: unity"));
 
         PlayerPrefs.SetInt("UnlockLevel", 3);
         Start("Level Selection");
@@ -66,6 +68,11 @@ public class JobTests : Play
         Assert.NotNull(Find("success panel"));
         Assert.Equal(1, PlayerPrefs.GetInt("UnlockLevel"));
         Assert.Equal(0, Time.timeScale);
+        PlayerPrefs.SetInt("UnlockLevel", 3);
+        Start("GamePlay", 1);
+        Serve(80);
+        Assert.NotNull(Find("success panel"));
+        Assert.Equal(3, PlayerPrefs.GetInt("UnlockLevel"));
     }
 
     [Fact]
