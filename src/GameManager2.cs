@@ -1,4 +1,4 @@
-using System;
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -177,7 +177,7 @@ public class GameManager2 : MonoBehaviour
 	/// passed in. Only after the walk does the stand button become usable, so the first step cannot
 	/// start mid-walk.
 	/// </summary>
-	private System.Collections.IEnumerator level1(GameObject character, GameObject modelAnimaton, GameObject body)
+	private IEnumerator level1(GameObject character, GameObject modelAnimaton, GameObject body)
 	{
 		this.left.SetActive(true);
 		this.activeCharacter = character;
@@ -289,14 +289,14 @@ public class GameManager2 : MonoBehaviour
 	/// count 5 it sets count to 10 and enables the dryer. With count 15 it applies the spray look
 	/// and enables the final dry.
 	/// </summary>
-	public System.Collections.IEnumerator level1spray(GameObject spray)
+	public IEnumerator level1spray(GameObject spray)
 	{
 		this.door.SetActive(true);
 		// The removed components are the ones added to make the tool draggable. Removing them
 		// stops the player from grabbing the tool while it follows its scripted path.
-		UnityEngine.Object.Destroy(spray.GetComponent<ButtonEffect>());
-		UnityEngine.Object.Destroy(spray.GetComponent<iTween>());
-		UnityEngine.Object.Destroy(this.stand.GetComponent<BoxCollider2D>());
+		Destroy(spray.GetComponent<ButtonEffect>());
+		Destroy(spray.GetComponent<iTween>());
+		Destroy(this.stand.GetComponent<BoxCollider2D>());
 		this.water.GetComponent<ParticleSystem>().Play();
 		yield return new WaitForSeconds(0.4f);
 		iTween.MoveTo(spray, iTween.Hash(new object[]
@@ -360,7 +360,7 @@ public class GameManager2 : MonoBehaviour
 		}));
 		this.water.GetComponent<ParticleSystem>().Stop();
 		yield return new WaitForSeconds(1.5f);
-		UnityEngine.Object.Destroy(spray.GetComponent<Drag2>());
+		Destroy(spray.GetComponent<Drag2>());
 		// The count checks run in the order 15, 5, 1. Branch 5 sets count to 10, which none of the
 		// later checks match, so only one hand-off happens per call.
 		if (this.count == 15)
@@ -419,12 +419,12 @@ public class GameManager2 : MonoBehaviour
 	/// hair is revealed piece by piece in time with the three comb paths: 0.9 s, 0.6 s, then 0.6 s
 	/// into each 1 s path.
 	/// </summary>
-	public System.Collections.IEnumerator level1comb(GameObject comb1)
+	public IEnumerator level1comb(GameObject comb1)
 	{
 		this.count = 5;
-		UnityEngine.Object.Destroy(comb1.GetComponent<ButtonEffect>());
-		UnityEngine.Object.Destroy(comb1.GetComponent<iTween>());
-		UnityEngine.Object.Destroy(this.stand.GetComponent<BoxCollider2D>());
+		Destroy(comb1.GetComponent<ButtonEffect>());
+		Destroy(comb1.GetComponent<iTween>());
+		Destroy(this.stand.GetComponent<BoxCollider2D>());
 		if (PlayerPrefs.GetInt("level") == 2 || (PlayerPrefs.GetInt("level") == 5 && !this.level5Check) || (PlayerPrefs.GetInt("level") == 7 && !this.level7Check) || (PlayerPrefs.GetInt("level") == 9 && this.level9Check == 1))
 		{
 			iTween.MoveTo(comb1, iTween.Hash(new object[]
@@ -645,7 +645,7 @@ public class GameManager2 : MonoBehaviour
 		}));
 		// Drag2 is removed only after the return tween has been issued. The scissors are made
 		// draggable last, so cutting always comes after combing.
-		UnityEngine.Object.Destroy(comb1.GetComponent<Drag2>());
+		Destroy(comb1.GetComponent<Drag2>());
 		this.scissor1.AddComponent<ButtonEffect>();
 		this.scissor1.AddComponent<Drag2>();
 		this.scissor1.GetComponent<Drag2>().rect2 = GameObject.Find("rect2");
@@ -657,11 +657,11 @@ public class GameManager2 : MonoBehaviour
 	/// afterCutting[i]. The water bottle is then re-armed, and since count is 5 the next spray pass
 	/// leads on to the dryer.
 	/// </summary>
-	public System.Collections.IEnumerator level1scissor()
+	public IEnumerator level1scissor()
 	{
-		UnityEngine.Object.Destroy(this.scissor1.GetComponent<ButtonEffect>());
-		UnityEngine.Object.Destroy(this.scissor1.GetComponent<iTween>());
-		UnityEngine.Object.Destroy(this.stand.GetComponent<BoxCollider2D>());
+		Destroy(this.scissor1.GetComponent<ButtonEffect>());
+		Destroy(this.scissor1.GetComponent<iTween>());
+		Destroy(this.stand.GetComponent<BoxCollider2D>());
 		yield return new WaitForSeconds(0.4f);
 		iTween.MoveTo(this.scissor1, iTween.Hash(new object[]
 		{
@@ -744,7 +744,7 @@ public class GameManager2 : MonoBehaviour
 			"time",
 			1
 		}));
-		UnityEngine.Object.Destroy(this.scissor1.GetComponent<Drag2>());
+		Destroy(this.scissor1.GetComponent<Drag2>());
 		this.waterBottle.AddComponent<ButtonEffect>();
 		this.waterBottle.AddComponent<Drag2>();
 		this.waterBottle.GetComponent<Drag2>().rect2 = GameObject.Find("rect2");
@@ -756,14 +756,14 @@ public class GameManager2 : MonoBehaviour
 	/// afterDry[i], sets count to 15 and enables colour. status is checked first. When status is
 	/// true, count is already 15, so the second branch is skipped.
 	/// </summary>
-	public System.Collections.IEnumerator level1hairDry()
+	public IEnumerator level1hairDry()
 	{
 		// The smoke runs only while the dryer is on its two paths. It is stopped once the dryer
 		// starts heading back.
 		this.smokePartical.GetComponent<ParticleSystem>().Play();
-		UnityEngine.Object.Destroy(this.hairDry.GetComponent<ButtonEffect>());
-		UnityEngine.Object.Destroy(this.hairDry.GetComponent<iTween>());
-		UnityEngine.Object.Destroy(this.hairDry.GetComponent<Drag2>());
+		Destroy(this.hairDry.GetComponent<ButtonEffect>());
+		Destroy(this.hairDry.GetComponent<iTween>());
+		Destroy(this.hairDry.GetComponent<Drag2>());
 		yield return new WaitForSeconds(0.4f);
 		iTween.MoveTo(this.hairDry, iTween.Hash(new object[]
 		{
@@ -797,7 +797,7 @@ public class GameManager2 : MonoBehaviour
 			1
 		}));
 		this.smokePartical.GetComponent<ParticleSystem>().Stop();
-		UnityEngine.Object.Destroy(this.hairDry.GetComponent<Drag2>());
+		Destroy(this.hairDry.GetComponent<Drag2>());
 		if (this.status)
 		{
 			if (this.activeCharacter == this.models[0])
@@ -869,11 +869,11 @@ public class GameManager2 : MonoBehaviour
 	/// Replaces afterDry[i] with afterColor[i]. It then re-arms the water bottle, which with count
 	/// 15 carries out the final spray step.
 	/// </summary>
-	private System.Collections.IEnumerator level1hairColor()
+	private IEnumerator level1hairColor()
 	{
-		UnityEngine.Object.Destroy(this.hairColor.GetComponent<ButtonEffect>());
-		UnityEngine.Object.Destroy(this.hairColor.GetComponent<iTween>());
-		UnityEngine.Object.Destroy(this.hairColor.GetComponent<Drag2>());
+		Destroy(this.hairColor.GetComponent<ButtonEffect>());
+		Destroy(this.hairColor.GetComponent<iTween>());
+		Destroy(this.hairColor.GetComponent<Drag2>());
 		yield return new WaitForSeconds(0.4f);
 		iTween.MoveTo(this.hairColor, iTween.Hash(new object[]
 		{
@@ -931,13 +931,13 @@ public class GameManager2 : MonoBehaviour
 			this.afterDry[4].SetActive(false);
 			this.afterColor[4].SetActive(true);
 		}
-		UnityEngine.Object.Destroy(this.hairDry.GetComponent<Drag2>());
+		Destroy(this.hairDry.GetComponent<Drag2>());
 		this.waterBottle.AddComponent<ButtonEffect>();
 		this.waterBottle.AddComponent<Drag2>();
 		this.waterBottle.GetComponent<Drag2>().rect2 = GameObject.Find("rect2");
 	}
 
-	private System.Collections.IEnumerator level2(GameObject character, GameObject modelAnimaton, GameObject body)
+	private IEnumerator level2(GameObject character, GameObject modelAnimaton, GameObject body)
 	{
 		this.barber[0].SetActive(true);
 		this.barber[1].SetActive(true);
@@ -982,12 +982,12 @@ public class GameManager2 : MonoBehaviour
 	/// start this twice. The cover then slides in, the camera zooms to 1.35, and finally the water
 	/// bottle becomes the first draggable tool.
 	/// </summary>
-	private System.Collections.IEnumerator standbtn()
+	private IEnumerator standbtn()
 	{
 		yield return new WaitForSeconds(0.5f);
-		UnityEngine.Object.Destroy(this.stand.GetComponent<ButtonEffect>());
-		UnityEngine.Object.Destroy(this.stand.GetComponent<iTween>());
-		UnityEngine.Object.Destroy(this.stand.GetComponent<BoxCollider2D>());
+		Destroy(this.stand.GetComponent<ButtonEffect>());
+		Destroy(this.stand.GetComponent<iTween>());
+		Destroy(this.stand.GetComponent<BoxCollider2D>());
 		this.stand.GetComponent<tk2dButton>().enabled = false;
 		this.cover2.SetActive(true);
 		iTween.MoveTo(this.cover2, iTween.Hash(new object[]
