@@ -862,7 +862,7 @@ public class GameManager : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt ("level") == 10 ) {
 			if(level10Check == 2) {
-				models[0].SetActive(false);;
+				models[0].SetActive(false);
 				cover1.SetActive (false);
 				cover1.transform.position = new Vector2 (-9.88f , -2.45f);
 				right.SetActive(false);

@@ -120,55 +120,55 @@ public class GameManager2 : MonoBehaviour
 		{
 			this.levels[1].SetActive(true);
 			this.count = 1;
-			base.StartCoroutine(this.level1(this.models[0], this.modelWalkAnimation[0], this.modelsBody[0]));
+			StartCoroutine(this.level1(this.models[0], this.modelWalkAnimation[0], this.modelsBody[0]));
 		}
 		if (PlayerPrefs.GetInt("level") == 3)
 		{
 			this.levels[1].SetActive(true);
 			this.count = 1;
-			base.StartCoroutine(this.level1(this.models[3], this.modelWalkAnimation[3], this.modelsBody[3]));
+			StartCoroutine(this.level1(this.models[3], this.modelWalkAnimation[3], this.modelsBody[3]));
 		}
 		if (PlayerPrefs.GetInt("level") == 4)
 		{
 			this.levels[1].SetActive(true);
 			this.count = 1;
-			base.StartCoroutine(this.level1(this.models[2], this.modelWalkAnimation[2], this.modelsBody[2]));
+			StartCoroutine(this.level1(this.models[2], this.modelWalkAnimation[2], this.modelsBody[2]));
 		}
 		if (PlayerPrefs.GetInt("level") == 5)
 		{
 			this.levels[1].SetActive(true);
 			this.count = 1;
-			base.StartCoroutine(this.level1(this.models[0], this.modelWalkAnimation[0], this.modelsBody[0]));
+			StartCoroutine(this.level1(this.models[0], this.modelWalkAnimation[0], this.modelsBody[0]));
 		}
 		if (PlayerPrefs.GetInt("level") == 6)
 		{
 			this.levels[1].SetActive(true);
 			this.count = 1;
-			base.StartCoroutine(this.level1(this.models[2], this.modelWalkAnimation[2], this.modelsBody[2]));
+			StartCoroutine(this.level1(this.models[2], this.modelWalkAnimation[2], this.modelsBody[2]));
 		}
 		if (PlayerPrefs.GetInt("level") == 7)
 		{
 			this.levels[1].SetActive(true);
 			this.count = 1;
-			base.StartCoroutine(this.level1(this.models[0], this.modelWalkAnimation[0], this.modelsBody[0]));
+			StartCoroutine(this.level1(this.models[0], this.modelWalkAnimation[0], this.modelsBody[0]));
 		}
 		if (PlayerPrefs.GetInt("level") == 8)
 		{
 			this.levels[1].SetActive(true);
 			this.count = 1;
-			base.StartCoroutine(this.level1(this.models[1], this.modelWalkAnimation[1], this.modelsBody[1]));
+			StartCoroutine(this.level1(this.models[1], this.modelWalkAnimation[1], this.modelsBody[1]));
 		}
 		if (PlayerPrefs.GetInt("level") == 9)
 		{
 			this.levels[1].SetActive(true);
 			this.count = 1;
-			base.StartCoroutine(this.level1(this.models[0], this.modelWalkAnimation[0], this.modelsBody[0]));
+			StartCoroutine(this.level1(this.models[0], this.modelWalkAnimation[0], this.modelsBody[0]));
 		}
 		if (PlayerPrefs.GetInt("level") == 10)
 		{
 			this.levels[1].SetActive(true);
 			this.count = 1;
-			base.StartCoroutine(this.level1(this.models[1], this.modelWalkAnimation[1], this.modelsBody[1]));
+			StartCoroutine(this.level1(this.models[1], this.modelWalkAnimation[1], this.modelsBody[1]));
 		}
 	}
 
@@ -1058,7 +1058,7 @@ public class GameManager2 : MonoBehaviour
 				this.count = 1;
 				this.level5Check = true;
 				this.status = false;
-				base.StartCoroutine(this.level1(this.models[1], this.modelWalkAnimation[1], this.modelsBody[1]));
+				StartCoroutine(this.level1(this.models[1], this.modelWalkAnimation[1], this.modelsBody[1]));
 			}
 		}
 		if (PlayerPrefs.GetInt("level") == 6)
@@ -1071,7 +1071,7 @@ public class GameManager2 : MonoBehaviour
 				this.count = 1;
 				this.status = false;
 				this.level6Check = true;
-				base.StartCoroutine(this.level1(this.models[3], this.modelWalkAnimation[3], this.modelsBody[3]));
+				StartCoroutine(this.level1(this.models[3], this.modelWalkAnimation[3], this.modelsBody[3]));
 			}
 			else if (this.level6Check)
 			{
@@ -1091,7 +1091,7 @@ public class GameManager2 : MonoBehaviour
 				this.count = 1;
 				this.status = false;
 				this.level7Check = true;
-				base.StartCoroutine(this.level1(this.models[1], this.modelWalkAnimation[1], this.modelsBody[1]));
+				StartCoroutine(this.level1(this.models[1], this.modelWalkAnimation[1], this.modelsBody[1]));
 			}
 			else if (this.level7Check)
 			{
@@ -1111,7 +1111,7 @@ public class GameManager2 : MonoBehaviour
 				this.cover2.transform.position = new Vector2(-9.88f, -2.45f);
 				this.count = 1;
 				this.status = false;
-				base.StartCoroutine(this.level1(this.models[3], this.modelWalkAnimation[3], this.modelsBody[3]));
+				StartCoroutine(this.level1(this.models[3], this.modelWalkAnimation[3], this.modelsBody[3]));
 			}
 			else if (this.level8Check == 2)
 			{
@@ -1142,7 +1142,7 @@ public class GameManager2 : MonoBehaviour
 				this.count = 1;
 				this.level9Check = 2;
 				this.status = false;
-				base.StartCoroutine(this.level1(this.models[4], this.modelWalkAnimation[4], this.modelsBody[4]));
+				StartCoroutine(this.level1(this.models[4], this.modelWalkAnimation[4], this.modelsBody[4]));
 			}
 			else if (this.level9Check == 2)
 			{
@@ -1152,7 +1152,7 @@ public class GameManager2 : MonoBehaviour
 				this.count = 1;
 				this.level9Check = 3;
 				this.status = false;
-				base.StartCoroutine(this.level1(this.models[2], this.modelWalkAnimation[2], this.modelsBody[2]));
+				StartCoroutine(this.level1(this.models[2], this.modelWalkAnimation[2], this.modelsBody[2]));
 			}
 		}
 		if (PlayerPrefs.GetInt("level") == 10)
@@ -1174,7 +1174,7 @@ public class GameManager2 : MonoBehaviour
 				this.level10Check = 2;
 				this.count = 1;
 				this.status = false;
-				base.StartCoroutine(this.level1(this.models[3], this.modelWalkAnimation[3], this.modelsBody[3]));
+				StartCoroutine(this.level1(this.models[3], this.modelWalkAnimation[3], this.modelsBody[3]));
 			}
 		}
 	}
