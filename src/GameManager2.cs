@@ -192,8 +192,7 @@ public class GameManager2 : MonoBehaviour
 		// character that is not in models[0..4] is not moved down.
 		if (this.models[1] == character)
 		{
-			iTween.MoveTo(character, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(character, iTween.Hash(
 				"y",
 				-2f,
 				"time",
@@ -202,12 +201,11 @@ public class GameManager2 : MonoBehaviour
 				true,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 		}
 		if (this.models[0] == character)
 		{
-			iTween.MoveTo(character, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(character, iTween.Hash(
 				"y",
 				-1.04f,
 				"time",
@@ -216,12 +214,11 @@ public class GameManager2 : MonoBehaviour
 				true,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 		}
 		if (this.models[2] == character)
 		{
-			iTween.MoveTo(character, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(character, iTween.Hash(
 				"y",
 				-2.38f,
 				"time",
@@ -230,12 +227,11 @@ public class GameManager2 : MonoBehaviour
 				true,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 		}
 		if (this.models[3] == character)
 		{
-			iTween.MoveTo(character, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(character, iTween.Hash(
 				"y",
 				-1.15f,
 				"time",
@@ -244,12 +240,11 @@ public class GameManager2 : MonoBehaviour
 				true,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 		}
 		if (this.models[4] == character)
 		{
-			iTween.MoveTo(character, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(character, iTween.Hash(
 				"y",
 				-0.93f,
 				"time",
@@ -258,7 +253,7 @@ public class GameManager2 : MonoBehaviour
 				true,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 		}
 		// Waits slightly longer than the 1 s tween so the walk animation is swapped for the seated
 		// body only after the move has ended.
@@ -267,8 +262,7 @@ public class GameManager2 : MonoBehaviour
 		modelAnimaton.SetActive(false);
 		body.SetActive(true);
 		this.left.SetActive(true);
-		iTween.MoveTo(character, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(character, iTween.Hash(
 			"x",
 			-2.25f,
 			"time",
@@ -277,7 +271,7 @@ public class GameManager2 : MonoBehaviour
 			true,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1.2f);
 		if (!this.stand.GetComponent<BoxCollider2D>()) this.stand.AddComponent<BoxCollider2D>();
 		this.stand.GetComponent<tk2dButton>().enabled = true;
@@ -299,25 +293,23 @@ public class GameManager2 : MonoBehaviour
 		Destroy(this.stand.GetComponent<BoxCollider2D>());
 		this.water.GetComponent<ParticleSystem>().Play();
 		yield return new WaitForSeconds(0.4f);
-		iTween.MoveTo(spray, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(spray, iTween.Hash(
 			"path",
 			iTweenPath.GetPath("path6"),
 			"time",
 			1,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1.2f);
-		iTween.MoveTo(spray, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(spray, iTween.Hash(
 			"path",
 			iTweenPath.GetPath("path7"),
 			"time",
 			1,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1f);
 		// Each block here matches one customer: modelsWetHair[i] replaces model(i+1)Hair[0]. The
 		// count == 1 test makes sure only the first pass wets the hair. Later passes must not
@@ -347,8 +339,7 @@ public class GameManager2 : MonoBehaviour
 			this.modelsWetHair[4].SetActive(true);
 			this.model5Hair[0].SetActive(false);
 		}
-		iTween.MoveTo(spray, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(spray, iTween.Hash(
 			"x",
 			-3.16,
 			"y",
@@ -357,7 +348,7 @@ public class GameManager2 : MonoBehaviour
 			true,
 			"time",
 			1
-		}));
+		));
 		this.water.GetComponent<ParticleSystem>().Stop();
 		yield return new WaitForSeconds(1.5f);
 		Destroy(spray.GetComponent<Drag2>());
@@ -427,40 +418,37 @@ public class GameManager2 : MonoBehaviour
 		Destroy(this.stand.GetComponent<BoxCollider2D>());
 		if (PlayerPrefs.GetInt("level") == 2 || (PlayerPrefs.GetInt("level") == 5 && !this.level5Check) || (PlayerPrefs.GetInt("level") == 7 && !this.level7Check) || (PlayerPrefs.GetInt("level") == 9 && this.level9Check == 1))
 		{
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path8"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.9f);
 			this.model1CombHair[0].SetActive(true);
 			this.model1CombHair[1].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path9"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.6f);
 			this.model1CombHair[2].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path10"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.6f);
 			this.model1CombHair[3].SetActive(true);
 			this.model1CombHair[4].SetActive(true);
@@ -470,40 +458,37 @@ public class GameManager2 : MonoBehaviour
 		// rules used in level1spray.
 		if (PlayerPrefs.GetInt("level") == 3 || (PlayerPrefs.GetInt("level") == 6 && this.level6Check) || (PlayerPrefs.GetInt("level") == 8 && this.level8Check == 2) || (PlayerPrefs.GetInt("level") == 10 && this.level10Check == 2))
 		{
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path8"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.9f);
 			this.model4CombHair[0].SetActive(true);
 			this.model4CombHair[1].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path9"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.6f);
 			this.model4CombHair[2].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path10"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.6f);
 			this.model4CombHair[3].SetActive(true);
 			this.model4CombHair[4].SetActive(true);
@@ -511,40 +496,37 @@ public class GameManager2 : MonoBehaviour
 		}
 		if (PlayerPrefs.GetInt("level") == 4 || (PlayerPrefs.GetInt("level") == 6 && !this.level6Check) || (PlayerPrefs.GetInt("level") == 9 && this.level9Check == 3))
 		{
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path8"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.9f);
 			this.model3CombHair[0].SetActive(true);
 			this.model3CombHair[1].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path9"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.6f);
 			this.model3CombHair[2].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path10"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.6f);
 			this.model3CombHair[3].SetActive(true);
 			this.model3CombHair[4].SetActive(true);
@@ -552,40 +534,37 @@ public class GameManager2 : MonoBehaviour
 		}
 		if ((PlayerPrefs.GetInt("level") == 5 && this.level5Check) || (PlayerPrefs.GetInt("level") == 7 && this.level7Check) || (PlayerPrefs.GetInt("level") == 8 && this.level8Check == 1) || (PlayerPrefs.GetInt("level") == 10 && this.level10Check == 1))
 		{
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path8"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.9f);
 			this.model2CombHair[0].SetActive(true);
 			this.model2CombHair[1].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path9"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.6f);
 			this.model2CombHair[2].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path10"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.6f);
 			this.model2CombHair[3].SetActive(true);
 			this.model2CombHair[4].SetActive(true);
@@ -593,47 +572,43 @@ public class GameManager2 : MonoBehaviour
 		}
 		if (PlayerPrefs.GetInt("level") == 9 && this.level9Check == 2)
 		{
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path8"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.9f);
 			this.model5CombHair[0].SetActive(true);
 			this.model5CombHair[1].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path9"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.6f);
 			this.model5CombHair[2].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
-			iTween.MoveTo(comb1, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(comb1, iTween.Hash(
 				"path",
 				iTweenPath.GetPath("path10"),
 				"time",
 				1,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			yield return new WaitForSeconds(0.6f);
 			this.model5CombHair[3].SetActive(true);
 			this.model5CombHair[4].SetActive(true);
 			yield return new WaitForSeconds(0.9f);
 		}
-		iTween.MoveTo(comb1, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(comb1, iTween.Hash(
 			"x",
 			-5.57,
 			"y",
@@ -642,7 +617,7 @@ public class GameManager2 : MonoBehaviour
 			true,
 			"time",
 			1
-		}));
+		));
 		// Drag2 is removed only after the return tween has been issued. The scissors are made
 		// draggable last, so cutting always comes after combing.
 		Destroy(comb1.GetComponent<Drag2>());
@@ -663,25 +638,23 @@ public class GameManager2 : MonoBehaviour
 		Destroy(this.scissor1.GetComponent<iTween>());
 		Destroy(this.stand.GetComponent<BoxCollider2D>());
 		yield return new WaitForSeconds(0.4f);
-		iTween.MoveTo(this.scissor1, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.scissor1, iTween.Hash(
 			"path",
 			iTweenPath.GetPath("path6"),
 			"time",
 			1,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1.2f);
-		iTween.MoveTo(this.scissor1, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.scissor1, iTween.Hash(
 			"path",
 			iTweenPath.GetPath("path7"),
 			"time",
 			1,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1.1f);
 		if (PlayerPrefs.GetInt("level") == 2 || (PlayerPrefs.GetInt("level") == 5 && !this.level5Check) || (PlayerPrefs.GetInt("level") == 7 && !this.level7Check) || (PlayerPrefs.GetInt("level") == 9 && this.level9Check == 1))
 		{
@@ -733,8 +706,7 @@ public class GameManager2 : MonoBehaviour
 			this.modelsWetHair[4].SetActive(false);
 			this.afterCutting[4].SetActive(true);
 		}
-		iTween.MoveTo(this.scissor1, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.scissor1, iTween.Hash(
 			"x",
 			-4.9,
 			"y",
@@ -743,7 +715,7 @@ public class GameManager2 : MonoBehaviour
 			true,
 			"time",
 			1
-		}));
+		));
 		Destroy(this.scissor1.GetComponent<Drag2>());
 		this.waterBottle.AddComponent<ButtonEffect>();
 		this.waterBottle.AddComponent<Drag2>();
@@ -765,28 +737,25 @@ public class GameManager2 : MonoBehaviour
 		Destroy(this.hairDry.GetComponent<iTween>());
 		Destroy(this.hairDry.GetComponent<Drag2>());
 		yield return new WaitForSeconds(0.4f);
-		iTween.MoveTo(this.hairDry, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.hairDry, iTween.Hash(
 			"path",
 			iTweenPath.GetPath("path53"),
 			"time",
 			1,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1.2f);
-		iTween.MoveTo(this.hairDry, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.hairDry, iTween.Hash(
 			"path",
 			iTweenPath.GetPath("path54"),
 			"time",
 			1,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1.1f);
-		iTween.MoveTo(this.hairDry, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.hairDry, iTween.Hash(
 			"x",
 			-1.4,
 			"y",
@@ -795,7 +764,7 @@ public class GameManager2 : MonoBehaviour
 			true,
 			"time",
 			1
-		}));
+		));
 		this.smokePartical.GetComponent<ParticleSystem>().Stop();
 		Destroy(this.hairDry.GetComponent<Drag2>());
 		if (this.status)
@@ -875,28 +844,25 @@ public class GameManager2 : MonoBehaviour
 		Destroy(this.hairColor.GetComponent<iTween>());
 		Destroy(this.hairColor.GetComponent<Drag2>());
 		yield return new WaitForSeconds(0.4f);
-		iTween.MoveTo(this.hairColor, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.hairColor, iTween.Hash(
 			"path",
 			iTweenPath.GetPath("path6"),
 			"time",
 			1,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1f);
-		iTween.MoveTo(this.hairColor, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.hairColor, iTween.Hash(
 			"path",
 			iTweenPath.GetPath("path7"),
 			"time",
 			1,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1f);
-		iTween.MoveTo(this.hairColor, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.hairColor, iTween.Hash(
 			"x",
 			-7.75,
 			"y",
@@ -905,7 +871,7 @@ public class GameManager2 : MonoBehaviour
 			true,
 			"time",
 			1
-		}));
+		));
 		if (this.activeCharacter == this.models[0])
 		{
 			this.afterDry[0].SetActive(false);
@@ -945,8 +911,7 @@ public class GameManager2 : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		character.SetActive(true);
 		yield return new WaitForSeconds(0.5f);
-		iTween.MoveTo(character, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(character, iTween.Hash(
 			"y",
 			-1.15f,
 			"time",
@@ -955,14 +920,13 @@ public class GameManager2 : MonoBehaviour
 			true,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1.2f);
 		this.door.SetActive(true);
 		character.GetComponent<tk2dSprite>().color = new Color(255f, 255f, 255f, 255f);
 		this.modelWalkAnimation[1].SetActive(false);
 		this.modelsBody[1].SetActive(true);
-		iTween.MoveTo(this.models[0], iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.models[0], iTween.Hash(
 			"x",
 			2.25f,
 			"time",
@@ -971,7 +935,7 @@ public class GameManager2 : MonoBehaviour
 			true,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		yield return new WaitForSeconds(1.3f);
 		this.stand.GetComponent<tk2dButton>().enabled = true;
 		this.stand.AddComponent<ButtonEffect>();
@@ -990,8 +954,7 @@ public class GameManager2 : MonoBehaviour
 		Destroy(this.stand.GetComponent<BoxCollider2D>());
 		this.stand.GetComponent<tk2dButton>().enabled = false;
 		this.cover2.SetActive(true);
-		iTween.MoveTo(this.cover2, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(this.cover2, iTween.Hash(
 			"x",
 			-3.6f,
 			"y",
@@ -1002,7 +965,7 @@ public class GameManager2 : MonoBehaviour
 			true,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		this.camera.GetComponent<tk2dCamera>().ZoomFactor = 1.35f;
 		yield return new WaitForSeconds(1f);
 		this.waterBottle.AddComponent<ButtonEffect>();
