@@ -233,8 +233,7 @@ namespace UnityEngine
     public static class Input
     {
         public static Vector3 mousePosition;
-        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
-        public static bool GetKey(KeyCode key) => held.Contains(key);
+        internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         /// <summary>Only in the frame that the key goes down.</summary>
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
     }
@@ -452,17 +451,11 @@ namespace UnityEngine
             pressed = null;
         }
 
-        /// <summary>Holds the key for that many frames; it goes down in the first.</summary>
-        public static void Key(KeyCode key, int frames = 1)
+        /// <summary>Presses the key for one frame.</summary>
+        public static void Key(KeyCode key)
         {
-            Frame(() =>
-            {
-                Input.held.Add(key);
-                Input.down.Add(key);
-            });
+            Frame(() => Input.down.Add(key));
             Input.down.Clear();
-            for (int i = 1; i < frames; i++) Frame();
-            Input.held.Clear();
         }
     }
 }

@@ -45,7 +45,7 @@ public class JobTests : Play
         Assert.All(Enumerable.Range(2, 9), level => Assert.False(Open("level " + level)));
         Do("click \"level 2\"", "wait 1.5");
         Assert.Equal("Level Selection", Engine.scene);
-        Engine.Key(KeyCode.Escape, 3);
+        Engine.Key(KeyCode.Escape);
         Do("wait 1.5");
         Assert.Equal("MainMenu", Engine.scene);
         Assert.Single(output.ToString().Split('\n'), line => line.StartsWith("ad: unity"));
